@@ -23,7 +23,7 @@ public class BackButtonScript : MonoBehaviour {
 	/// </summary>
 	private void OnBackButtonClick()
 	{
-		if (StaticVariables.mCurrentScene == e_SCENE_STATE.MENU) 
+		if (StaticVariables.mCurrentScene == e_SCENE_STATE.Menu) 
 		{
 			MenuPageHandler.Instance.OnButtonClick(StaticVariables._backButtonString);
 		}

@@ -55,11 +55,7 @@ public class InstructionHandler : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Unity never calls a method named Disable, so this runs only if something invokes it by name;
-	/// Instance is otherwise cleared only when another Awake overwrites it.
-	/// </summary>
-	void Disable ()
+	void OnDisable ()
 	{
 		if (Instance) {
 			Instance = null;
@@ -197,9 +193,7 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.gameObject.SetActive (true);
 			_InsImg.sprite = _InsSpr [3];
 			_Panel2Ins.text = "* Make PERFECT jump by jumping in the middle of Trampoline.";
-			// This step records 301 as the active ID, not 302, so code reading _iInstructionID
-			// sees the same value for both trampoline steps.
-			StaticVariables._iInstructionID = 301;
+			StaticVariables._iInstructionID = 302;
 			StaticVariables._IsInstructionAvalaible = true;
 			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 3, 1);
 			break;

@@ -49,7 +49,7 @@ public class MenuPageHandler : MonoBehaviour
         }
     }
 
-    void OnDiable()
+    void OnDisable()
     {
         if (Instance)
         {

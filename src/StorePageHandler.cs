@@ -45,7 +45,7 @@ public class StorePageHandler : MonoBehaviour
         SetCoinCount();
     }
 
-    void OnDisbale()
+    void OnDisable()
     {
         if (Instance)
         {

@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections;
-public class UIAnimation : MonoBehaviour {
+public class MenuUIAnimation : MonoBehaviour {
+
+	public static MenuUIAnimation staticscript_menuUIAnim;
 
 	public GameObject mg_playbtn;
 	public bool mb_playbtn;
@@ -17,6 +19,7 @@ public class UIAnimation : MonoBehaviour {
 
 	void Awake()
 	{
+		staticscript_menuUIAnim = this;
 		// Starting anchored positions are stored once in Awake so the exit animation can slide
 		// panels back to them.
 		mv_iniPosi = new Vector3[mscript_SlideArray.Length];
@@ -30,11 +33,11 @@ public class UIAnimation : MonoBehaviour {
 	{
 
 	}
-	public void UIIn(float _delayIn)
+	public void MenuIn(float _delayIn)
 	{
 		StartCoroutine(OnEntryAnimation(_delayIn,enum_stateUI));
 	}
-	public void UIOut(float _delayOut)
+	public void MenuOut(float _delayOut)
 	{
 		StartCoroutine(OnExitAnimation(_delayOut));
 	}
