@@ -51,28 +51,28 @@ static class Program
 				break;
 			case "touch":
 				var p = new Vector2(F(a[1]), F(a[2]));
-				Touch(p, Vector2.zero, TouchPhase.Began);
-				Touch(p, Vector2.zero, TouchPhase.Ended);
+				Finger(p, Vector2.zero, TouchPhase.Began);
+				Finger(p, Vector2.zero, TouchPhase.Ended);
 				Say("tapped " + p);
 				break;
 			case "swipe":
 				Vector2 from = new Vector2(F(a[1]), F(a[2])), to = new Vector2(F(a[3]), F(a[4])), last = from;
-				Touch(from, Vector2.zero, TouchPhase.Began);
+				Finger(from, Vector2.zero, TouchPhase.Began);
 				for (int i = 1; i <= 6; i++)
 				{
 					Vector2 at = Vector2.Lerp(from, to, i / 6f);
-					Touch(at, at - last, TouchPhase.Moved);
+					Finger(at, at - last, TouchPhase.Moved);
 					last = at;
 				}
-				Touch(to, Vector2.zero, TouchPhase.Ended);
+				Finger(to, Vector2.zero, TouchPhase.Ended);
 				Say("swiped " + from + " to " + to);
 				break;
 			case "hold":
 				float secs = F(a[1]);
 				var hp = a.Length >= 4 ? new Vector2(F(a[2]), F(a[3])) : new Vector2(Screen.width / 2f, Screen.height / 2f);
-				Touch(hp, Vector2.zero, TouchPhase.Began);
-				for (int i = 1; i < Math.Round(secs / Dt); i++) Touch(hp, Vector2.zero, TouchPhase.Stationary);
-				Touch(hp, Vector2.zero, TouchPhase.Ended);
+				Finger(hp, Vector2.zero, TouchPhase.Began);
+				for (int i = 1; i < Math.Round(secs / Dt); i++) Finger(hp, Vector2.zero, TouchPhase.Stationary);
+				Finger(hp, Vector2.zero, TouchPhase.Ended);
 				Say("held " + hp + " for " + secs + " s");
 				break;
 			case "move":
@@ -120,7 +120,7 @@ static class Program
 
 	static IEnumerable<GameObject> Active() { return Engine.Objects.Where(g => g.activeInHierarchy); }
 
-	static void Touch(Vector2 at, Vector2 delta, TouchPhase phase)
+	static void Finger(Vector2 at, Vector2 delta, TouchPhase phase)
 	{
 		Input.SetTouches(new Touch { fingerId = 0, position = at, deltaPosition = delta, phase = phase });
 		Engine.Step(Dt);

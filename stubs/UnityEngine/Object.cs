@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine (Object: null rules, Destroy, Instantiate, Find), for running the scripts without Unity.
+// Stand-in of the Unity engine (Object: null rules, Destroy, Instantiate, DontDestroyOnLoad), for running the scripts without Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
