@@ -142,6 +142,9 @@ public class DogSelectionHandler : MonoBehaviour {
 			mDogSelectionState = e_DogSelectionState.Glass;
 			setSelectedEnabled();
 			Invoke("ChangeSelections", StaticVariables._fButtonClickAnimationTime);
+		} else if (_btnStr == "Play") {
+			StaticVariables.mMenuState = e_MENUSTATE.None;
+			Invoke ("OnPlayClick", StaticVariables._fButtonClickAnimationTime);
 		} else {
 
 			switch (mDogSelectionState) {
@@ -501,8 +504,8 @@ public class DogSelectionHandler : MonoBehaviour {
 			_Dogs [_iSelectedDog - 2].SetActive (false);
 		}
 
-		// With 8 dogs and dog 7 selected, 7 < 7 fails, so index 7 is not hidden here.
-		if (_iSelectedDog < _Dogs.Length - 1) {
+		// After Next from the last dog there is no index _iSelectedDog, so the bound is _Dogs.Length.
+		if (_iSelectedDog < _Dogs.Length) {
 			if (_Dogs [_iSelectedDog].GetComponent<iTween> ())
 				Destroy (_Dogs [_iSelectedDog].GetComponent<iTween> ());
 			_Dogs [_iSelectedDog].SetActive (false);
@@ -1222,6 +1225,7 @@ public class DogSelectionHandler : MonoBehaviour {
 	//called when the play dog is clicked.
 	void OnPlayClick() {
 		// Scene loading goes through "LoadingScene", which must be in the build settings.
+		StaticVariables._sSceneToLoad = LevelSelectionManager.Instance.GetLevelScene (StaticVariables._iCurrentLevel);
 		SceneManager.LoadScene ("LoadingScene");
 	}
 

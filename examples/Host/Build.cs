@@ -56,4 +56,13 @@ public static class Build
 		c.isTrigger = trigger;
 		return c;
 	}
+
+	/// <summary>A button a player can tap: enabled, interactable, and its image (if any) showing.</summary>
+	public static bool Tappable (Button b)
+	{
+		if (b == null || !b.enabled || !b.interactable)
+			return false;
+		var image = b.GetComponent<Image> ();
+		return image == null || image.enabled;
+	}
 }

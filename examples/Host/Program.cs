@@ -37,7 +37,7 @@ static class Program
 			case "click":
 				string name = line.Substring(5).Trim();
 				Button b = Active().Where(g => g.name == name).Select(g => g.GetComponent<Button>())
-					.FirstOrDefault(x => x != null && x.enabled && x.interactable);
+					.FirstOrDefault(Build.Tappable);
 				if (b == null) { Console.WriteLine("click: no active button named '" + name + "'"); return; }
 				b.onClick.Invoke();
 				Engine.Step(Dt);
@@ -102,15 +102,15 @@ static class Program
 					if (t != null && t.enabled) Console.WriteLine("  " + g.name + ": " + t.text.Replace("\n", " / "));
 					if (tm != null) Console.WriteLine("  " + g.name + ": " + tm.text.Replace("\n", " / "));
 				}
-				Console.WriteLine("  buttons: " + string.Join(", ", Active().Where(g => g.GetComponent<Button>() is Button x
-					&& x.enabled && x.interactable).Select(g => g.name)));
+				Console.WriteLine("  buttons: " + string.Join(", ", Active().Where(g => Build.Tappable(g.GetComponent<Button>())).Select(g => g.name)));
 				break;
 			case "prefs":
+				if (a.Length == 3) PlayerPrefs.SetInt(a[1], int.Parse(a[2]));
 				foreach (var kv in PlayerPrefs.All) Console.WriteLine("  " + kv.Key + " = " + kv.Value);
 				break;
 			case "help":
 				Console.WriteLine("click NAME | key Escape | touch X Y | swipe X1 Y1 X2 Y2 | hold SECONDS [X Y] | move DX DZ\n"
-					+ "wait SECONDS | show | prefs | help | quit   (screen pixels, origin bottom left; frames of 1/30 s)");
+					+ "wait SECONDS | show | prefs [KEY N] | help | quit   (screen pixels, origin bottom left; frames of 1/30 s)");
 				break;
 			default:
 				Console.WriteLine("? " + line + " (see help)");

@@ -50,7 +50,7 @@ public abstract class GameTest
 	protected static void Click (string name, float seconds = 1f)
 	{
 		var button = Engine.Objects.Where (o => o && o.activeInHierarchy && o.name == name)
-			.Select (o => o.GetComponent<UnityEngine.UI.Button> ()).First (b => b && b.interactable);
+			.Select (o => o.GetComponent<UnityEngine.UI.Button> ()).First (Build.Tappable);
 		button.onClick.Invoke ();
 		Engine.Run (seconds);
 	}
