@@ -272,8 +272,7 @@ public class MenuPageHandler : MonoBehaviour
                     if (_btnName == "Exit")
                     {
                         StaticVariables.mMenuState = e_MENUSTATE.None;
-                        // Exit only returns the state to Menu here; nothing in this class quits
-                        // the application.
+                        // OnExitClick quits the application after the click delay.
                         Invoke("OnExitClick", StaticVariables._fButtonClickAnimationTime);
                     }
                     else if (_btnName == "Play" || _btnName == StaticVariables._backButtonString)
@@ -461,6 +460,6 @@ public class MenuPageHandler : MonoBehaviour
 
     void OnExitClick()
     {
-        StaticVariables.mMenuState = e_MENUSTATE.Menu;
+        Application.Quit();
     }
 }

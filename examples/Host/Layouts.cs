@@ -7,5 +7,14 @@ public static class Layouts
 {
 	public static void RegisterAll ()
 	{
+		Engine.AddScene ("Menu", MenuLayout.Menu);
+		Engine.AddScene ("LoadingScene", MenuLayout.Loading);
+		Engine.AddScene ("DogSelection", DogSelectionLayout.Scene);
+		Engine.AddScene ("FreeRoamLawn", () => FreeRoamLayout.Scene ("FreeRoamLawn"));
+		Engine.AddScene ("FreeRoamRiver", () => FreeRoamLayout.Scene ("FreeRoamRiver"));
+		Engine.AddScene ("FreeRoamRural", () => FreeRoamLayout.Scene ("FreeRoamRural"));
+		Engine.AddScene ("Trampoline", () => FreeRoamLayout.Plain (e_LEVELSTATE.Trampoline_PrefectJumpCount, e_INSTrigger.Trampoline));
+		Engine.AddScene ("HurdleScene", () => FreeRoamLayout.Plain (e_LEVELSTATE.HurdleRun, null));
+		Engine.AddScene ("TileLevelScene", TileLayout.Scene);
 	}
 }

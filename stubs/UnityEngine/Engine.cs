@@ -269,7 +269,7 @@ namespace UnityEngine
 		internal static void Report(Exception e)
 		{
 			Exceptions.Add(e);
-			Console.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+			Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
 		}
 	}
 
