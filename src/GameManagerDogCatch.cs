@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scores of the ball-catch level's bonus targets.
+/// Scores of the ball-catch level: catches and bonus targets.
 /// </summary>
 public class GameManagerDogCatch : MonoBehaviour
 {
@@ -12,7 +12,12 @@ public class GameManagerDogCatch : MonoBehaviour
 		staticscript_gameManagerDC = this;
 	}
 
+	/// <summary>
+	/// Shows the points and counts them for the level's score goal.
+	/// </summary>
 	public void ScoreGot (int _score)
 	{
+		UIHandler.Instance.OnScoreIncrement (_score, string.Empty);
+		LevelData.Instance.OnScoreIncrement (_score);
 	}
 }

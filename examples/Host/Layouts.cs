@@ -13,6 +13,7 @@ public static class Layouts
 		Engine.AddScene ("FreeRoamLawn", () => FreeRoamLayout.Scene ("FreeRoamLawn"));
 		Engine.AddScene ("FreeRoamRiver", () => FreeRoamLayout.Scene ("FreeRoamRiver"));
 		Engine.AddScene ("FreeRoamRural", () => FreeRoamLayout.Scene ("FreeRoamRural"));
+		Engine.AddScene ("BallThrow", BallThrowLayout.Scene);
 		Engine.AddScene ("Trampoline", () => FreeRoamLayout.Plain (e_LEVELSTATE.Trampoline_PrefectJumpCount, e_INSTrigger.Trampoline));
 		Engine.AddScene ("HurdleScene", () => FreeRoamLayout.Plain (e_LEVELSTATE.HurdleRun, null));
 		Engine.AddScene ("TileLevelScene", TileLayout.Scene);

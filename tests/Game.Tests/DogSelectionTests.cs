@@ -142,9 +142,10 @@ public class DogSelectionTests : GameTest
 	{
 		OpenWith (levels: 2);
 		Click ("2");
-		Click ("Play");
+		Click ("Play", 0.3f);
 		Assert.Equal ("LoadingScene", Engine.ActiveScene);
-		Assert.Equal ("BallThrow", StaticVariables._sSceneToLoad);
+		Engine.Run (1f);
+		Assert.Equal ("BallThrow", Engine.ActiveScene);
 
 		OpenWith ();
 		BackKey ();
