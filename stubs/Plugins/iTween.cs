@@ -196,9 +196,9 @@ public class iTween : MonoBehaviour
 		}
 		Call("onupdate", Apply(reversed ? 0f : 1f));
 		if (stopped) return;
-		if (loop == LoopType.none) stopped = true;
+		if (loop == LoopType.none) Kill();	// Destroy waits for the frame's end
 		Call("oncomplete", args["oncompleteparams"]);
-		if (loop == LoopType.none) { Destroy(this); return; }
+		if (stopped) return;
 		elapsed = time > 0f ? elapsed - time : 0f;
 		if (loop == LoopType.pingPong) reversed = !reversed;
 	}
@@ -239,7 +239,8 @@ public class iTween : MonoBehaviour
 		return args["onupdateparams"];
 	}
 
-	static float Shake(float k) { return k <= 0f ? 0f : UnityEngine.Random.Range(-k, k); }
+	static readonly System.Random rng = new System.Random(1);
+	static float Shake(float k) { return k <= 0f ? 0f : k * (2f * (float)rng.NextDouble() - 1f); }
 
 	/// <summary>Calls the method named by args[key] on every component of its target object (key + "target", default this one).</summary>
 	void Call(string key, object arg)
@@ -248,18 +249,22 @@ public class iTween : MonoBehaviour
 		if (string.IsNullOrEmpty(method)) return;
 		GameObject target = args[key + "target"] as GameObject ?? gameObject;
 		if (target == null || !target.activeInHierarchy) return;
-		foreach (Component c in target.GetComponents<Component>())
+		foreach (MonoBehaviour c in target.GetComponents<MonoBehaviour>())
 		{
-			if (c == null) continue;
-			foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-			{
-				ParameterInfo[] ps = m.GetParameters();
-				if (m.Name != method || ps.Length > 1) continue;
-				try { m.Invoke(c, ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) }); }
-				catch (TargetInvocationException x) { ExceptionDispatchInfo.Capture(x.InnerException).Throw(); }
-				break;
-			}
+			MethodInfo m = Find(c.GetType(), method);
+			if (m == null || c == null) continue;
+			ParameterInfo[] ps = m.GetParameters();
+			try { m.Invoke(c, ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) }); }
+			catch (TargetInvocationException x) { ExceptionDispatchInfo.Capture(x.InnerException).Throw(); }
 		}
+	}
+
+	static MethodInfo Find(Type type, string name)
+	{
+		for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (m.Name == name && m.GetParameters().Length <= 1) return m;
+		return null;
 	}
 
 	static object Convert(object v, Type t)

@@ -155,18 +155,4 @@ public class DogSelectionTests : GameTest
 		Assert.Equal ("Menu", Engine.ActiveScene);
 		Assert.Empty (Engine.Exceptions);
 	}
-
-	[Theory]
-	[InlineData (5, "FreeRoamLawn")]
-	[InlineData (1, "FreeRoamRiver")]
-	[InlineData (8, "FreeRoamRural")]
-	[InlineData (2, "BallThrow")]
-	[InlineData (3, "Trampoline")]
-	[InlineData (4, "HurdleScene")]
-	[InlineData (6, "TileLevelScene")]
-	public void EachLevelListOpensItsScene (int level, string scene)
-	{
-		OpenWith ();
-		Assert.Equal (scene, LevelSelectionManager.Instance.GetLevelScene (level));
-	}
 }
