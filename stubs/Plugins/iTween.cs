@@ -207,7 +207,7 @@ public class iTween : MonoBehaviour
 	object Apply(float p)
 	{
 		float e = p <= 0f || p >= 1f ? p : Ease(ease, p);
-		Vector3 v = from + (to - from) * e;
+		Vector3 v = p >= 1f ? to : p <= 0f ? from : from + (to - from) * e;
 		switch (kind)
 		{
 		case Kind.Value:
@@ -239,8 +239,7 @@ public class iTween : MonoBehaviour
 		return args["onupdateparams"];
 	}
 
-	static readonly System.Random rng = new System.Random(1);
-	static float Shake(float k) { return k <= 0f ? 0f : k * (2f * (float)rng.NextDouble() - 1f); }
+	static float Shake(float k) { return k <= 0f ? 0f : UnityEngine.Random.Range(-k, k); }
 
 	/// <summary>Calls the method named by args[key] on every component of its target object (key + "target", default this one).</summary>
 	void Call(string key, object arg)
