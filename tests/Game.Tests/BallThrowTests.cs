@@ -52,11 +52,6 @@ public class BallThrowTests : GameTest
 		return LevelData.Instance.transform.Find (path).gameObject;
 	}
 
-	static bool Shown (string name)
-	{
-		return Find (name).activeInHierarchy;
-	}
-
 	[Fact]
 	public void BallsComeOneAtATimeAlongTheirCurveAndTheCountGoesDown ()
 	{

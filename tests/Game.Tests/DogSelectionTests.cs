@@ -20,8 +20,6 @@ public class DogSelectionTests : GameTest
 		Open ("DogSelection", 0.5f);
 	}
 
-	static bool Shown (string name) { return Find (name).activeInHierarchy; }
-
 	static float Fill (string name) { return Find (name).GetComponent<Image> ().fillAmount; }
 
 	static void Next (int times = 1)

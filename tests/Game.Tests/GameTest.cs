@@ -66,6 +66,11 @@ public abstract class GameTest
 		return Engine.Objects.FirstOrDefault (o => o && o.name == name);
 	}
 
+	protected static bool Shown (string name)
+	{
+		return Find (name).activeInHierarchy;
+	}
+
 	protected static string TextOf (string name)
 	{
 		var o = Find (name);

@@ -19,8 +19,6 @@ public class MenuTests : GameTest
 		Open ("Menu", 2.5f);
 	}
 
-	static bool Shown (string name) { return Find (name).activeInHierarchy; }
-
 	static bool Music { get { return SoundManager.Insatnce._BGSource.isPlaying; } }
 
 	[Theory]
