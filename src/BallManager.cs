@@ -82,7 +82,7 @@ public class BallManager : MonoBehaviour
 	/// <summary>
 	/// The ball's path ended: at the dog it is caught (ball goal, score), else missed (the level
 	/// fails where no ball may be missed); then the next ball comes, or after the last the level
-	/// completes.
+	/// completes, unless a catch goal is left short, which fails it.
 	/// </summary>
 	public void DeactivateBall (bool _caught)
 	{
@@ -97,6 +97,8 @@ public class BallManager : MonoBehaviour
 		}
 		if (mi_numberOfBalls > 0)
 			StartCoroutine (mscript_ball.BallCallDelay (mf_throwDelay, Random.Range (0, 4)));
+		else if (LevelData.Instance._targetsList.Exists (_target => _target.mState == e_LEVELSTATE.Ball_Throw_HitCountBall))
+			UIHandler.Instance.ShowLevelFailed ();
 		else
 			UIHandler.Instance.ShowLevelComplete ();
 	}

@@ -31,7 +31,8 @@ public enum e_SCENE_STATE
 {
 	Menu,
 	LevelSelection,
-	Gameplay
+	Gameplay,
+	Loading
 }
 
 public enum e_LEVELSTATE

@@ -10,6 +10,7 @@ public class LoadingScene : MonoBehaviour
 
 	void Start ()
 	{
+		StaticVariables.mCurrentScene = e_SCENE_STATE.Loading;
 		Invoke ("LoadScene", _fLoadDelay);
 	}
 

@@ -105,12 +105,11 @@ static class Program
 				Console.WriteLine("  buttons: " + string.Join(", ", Active().Where(g => Build.Tappable(g.GetComponent<Button>())).Select(g => g.name)));
 				break;
 			case "prefs":
-				if (a.Length == 3) PlayerPrefs.SetInt(a[1], int.Parse(a[2]));
 				foreach (var kv in PlayerPrefs.All) Console.WriteLine("  " + kv.Key + " = " + kv.Value);
 				break;
 			case "help":
 				Console.WriteLine("click NAME | key Escape | touch X Y | swipe X1 Y1 X2 Y2 | hold SECONDS [X Y] | move DX DZ\n"
-					+ "wait SECONDS | show | prefs [KEY N] | help | quit   (screen pixels, origin bottom left; frames of 1/30 s)");
+					+ "wait SECONDS | show | prefs | help | quit   (screen pixels, origin bottom left; frames of 1/30 s)");
 				break;
 			default:
 				Console.WriteLine("? " + line + " (see help)");

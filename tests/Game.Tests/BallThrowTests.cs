@@ -90,6 +90,16 @@ public class BallThrowTests : GameTest
 	}
 
 	[Fact]
+	public void ACatchLevelWhoseLastBallLeavesItsGoalShortFails ()
+	{
+		Play (20);
+		RunUntil (() => StaticVariables.mGameState != e_GAME_STATE.GamePlay, 30, 0.1f);
+		Assert.Equal ("0", TextOf ("Balls"));
+		Assert.Equal (e_GAME_STATE.LevelFail, StaticVariables.mGameState);
+		Assert.True (Shown ("LevelFailPopUp"));
+	}
+
+	[Fact]
 	public void ABallSwipedWhileItWaitsAtItsStartGoesToTheDogAndCountsOnce ()
 	{
 		Play (12);

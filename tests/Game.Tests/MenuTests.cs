@@ -157,6 +157,8 @@ public class MenuTests : GameTest
 		OpenMenu ();
 		Click ("Play", 0.3f);
 		Assert.Equal ("LoadingScene", Engine.ActiveScene);
+		BackKey (0.1f);
+		Assert.Empty (Engine.Exceptions);
 		Engine.Run (1f);
 		Assert.Equal ("DogSelection", Engine.ActiveScene);
 
