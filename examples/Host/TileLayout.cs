@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// "TileLevelScene": the gameplay frame with tile dogs (each with its own following camera) and
 /// two level layouts (levels 6 and 11; later tile levels take the last): tiles over the water,
-/// a crate, a high-jump gap and the end point, moving platforms to the side; the second adds a
-/// watcher.
+/// a crate, a high-jump gap, a switch crate that starts the platform beyond it, and the end point,
+/// with more moving platforms to the side; each starts its tutorial, the second adds a watcher.
 /// </summary>
 public static class TileLayout
 {
@@ -32,13 +32,15 @@ public static class TileLayout
 		crate.mf_shakeValue = -0.35f;
 		crate.mf_speed = 0.1f;
 		Tile ("Tile2", level, new Vector3 (0, -0.25f, 10.7f));
-		Build.Box (Build.Obj ("EndPoint", Tile ("Tile3", level, new Vector3 (0, -0.25f, 13.7f)).transform, new Vector3 (0, 0.75f, 0)), Vector3.one, true);
+		// The switch crate (z 13.7) starts the platform (16.7) going to 20.7 and back, a tap short of the end point.
+		Mover ("Switch", level, new Vector3 (0, -0.25f, 16.7f), PlatFormManger.e_PlatfromType.H_Platform, false, true).mv_addMoveValues = new Vector3 (0, 0, 4);
+		Build.Box (Build.Obj ("EndPoint", Tile ("Tile3", level, new Vector3 (0, -0.25f, 23.7f)).transform, new Vector3 (0, 0.75f, 0)), Vector3.one, true);
+		level.gameObject.AddComponent<InstructionTrigger> ().mTrigger = i == 0 ? e_INSTrigger.WaterTile : e_INSTrigger.WaterTileWatcher;
 
 		Mover ("H", level, new Vector3 (-8, -0.25f, 0), PlatFormManger.e_PlatfromType.H_Platform, true, false);
 		Mover ("L", level, new Vector3 (-16, -0.25f, 0), PlatFormManger.e_PlatfromType.L_Platform, true, false);
 		Mover ("Z", level, new Vector3 (-24, -0.25f, 0), PlatFormManger.e_PlatfromType.Z_Platform, true, false);
 		Mover ("Once", level, new Vector3 (8, -0.25f, 0), PlatFormManger.e_PlatfromType.L_Platform, false, false);
-		Mover ("TrigLoop", level, new Vector3 (16, -0.25f, 0), PlatFormManger.e_PlatfromType.H_Platform, false, true);
 		if (i == 1)
 			Build.Obj ("Watcher", level, new Vector3 (0, 0, 18)).AddComponent<LevelCharacterRotationHandler> ();
 		return level.gameObject;
@@ -54,7 +56,7 @@ public static class TileLayout
 	}
 
 	/// <summary>A moving platform, its button (a tile) 3 behind it, and on a triggered one the trigger two levels below the manager.</summary>
-	static void Mover (string name, Transform parent, Vector3 position, PlatFormManger.e_PlatfromType type, bool onStart, bool trigLoop)
+	static PlatFormManger Mover (string name, Transform parent, Vector3 position, PlatFormManger.e_PlatfromType type, bool onStart, bool trigLoop)
 	{
 		var m = Build.Obj (name, parent, position).AddComponent<PlatFormManger> ();
 		m.enum_platformType = type;
@@ -69,5 +71,6 @@ public static class TileLayout
 		m.mtexture_off = Off;
 		if (!onStart)
 			Build.Box (Build.Obj ("ButtonTrigger", button.transform, new Vector3 (0, 0.75f, 0)), Vector3.one, true).gameObject.AddComponent<PlatformActivate> ();
+		return m;
 	}
 }

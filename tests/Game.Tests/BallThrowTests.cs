@@ -31,13 +31,6 @@ public class BallThrowTests : GameTest
 		Engine.Step (1f / 30);
 	}
 
-	static void RunUntil (Func<bool> done, float seconds, float dt = 1f / 30)
-	{
-		for (float t = 0; t < seconds && !done (); t += dt)
-			Engine.Step (dt);
-		Assert.True (done ());
-	}
-
 	/// <summary>Waits for the next throw (the count shown goes down), then swipes the ball up the middle.</summary>
 	static void SwipeNextBall (string countAfterThrow)
 	{

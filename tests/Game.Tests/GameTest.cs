@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Xunit;
 using UnityEngine;
 
 /// <summary>
@@ -53,6 +54,14 @@ public abstract class GameTest
 			.Select (o => o.GetComponent<UnityEngine.UI.Button> ()).First (Build.Tappable);
 		button.onClick.Invoke ();
 		Engine.Run (seconds);
+	}
+
+	/// <summary>Runs the game frame by frame until done, at most that many seconds.</summary>
+	protected static void RunUntil (Func<bool> done, float seconds, float dt = 1f / 30)
+	{
+		for (float t = 0; t < seconds && !done (); t += dt)
+			Engine.Step (dt);
+		Assert.True (done ());
 	}
 
 	protected static void BackKey (float seconds = 1f)

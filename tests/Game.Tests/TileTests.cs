@@ -9,11 +9,14 @@ public class TileTests : GameTest
 {
 	GameObject dog;
 
-	void Play (int level)
+	/// <summary>Opens the level and, unless asked to stay in it, taps through its tutorial.</summary>
+	void Play (int level, bool tutorial = false)
 	{
 		StaticVariables._iCurrentLevel = level;
 		Open ("TileLevelScene", 0.5f);
 		dog = GameObject.FindGameObjectWithTag ("Player");
+		while (!tutorial && StaticVariables.mGameState == e_GAME_STATE.Instruction)
+			Click ("Tap", 0.1f);
 	}
 
 	static void Touch (TouchPhase phase)
@@ -47,9 +50,18 @@ public class TileTests : GameTest
 	}
 
 	[Fact]
-	public void TapJumpsToTheNextTileHoldJumpsFurtherNotInTheAirContinuousJumpsScore ()
+	public void TutorialThenTapsAndHoldsReachTheSwitchWhosePlatformCarriesTheDogToTheEndPoint ()
 	{
-		Play (6);
+		Play (6, true);
+		foreach (int step in new[] { 401, 402, 403 }) {
+			Assert.Equal (e_GAME_STATE.Instruction, StaticVariables.mGameState);
+			Assert.Equal (step, StaticVariables._iInstructionID);
+			Jump (0, 0.2f);	// the tutorial's taps do not jump
+			Click ("Tap", 0.1f);
+		}
+		Assert.Equal (e_GAME_STATE.GamePlay, StaticVariables.mGameState);
+		Assert.Equal (0, dog.transform.position.z, 2);
+
 		Jump (0, 0.3f);
 		Assert.Equal (e_DOG_ANIMATION_TYPE.Jump, StaticVariables.mDogAnimationType);
 		Jump (0, 1);	// in the air: no second jump
@@ -62,6 +74,20 @@ public class TileTests : GameTest
 		Assert.Equal ("110", TextOf ("Score"));
 		Jump (0.5f, 2);	// the wide gap needs the high jump
 		Assert.Equal ("Tile2", dog.transform.parent.name);
+
+		// The switch starts its platform going and back; a tap a second before it is back lands on it.
+		Jump ();
+		Assert.Equal ("Button", dog.transform.parent.name);
+		Assert.False (Find ("ButtonTrigger").GetComponent<BoxCollider> ().enabled);
+		Transform platform = Platform ("Switch");
+		RunUntil (() => platform.localPosition.z > 3.9f, 3);
+		RunUntil (() => platform.localPosition.z < 2, 3);
+		Jump (0, 0.9f);
+		Assert.Same (platform, dog.transform.parent);
+		RunUntil (() => platform.localPosition.z > 3.95f, 3);
+		Assert.InRange (dog.transform.position.z, 19.7f, 21.7f);	// carried to the far end
+		Jump ();
+		Assert.Equal (e_GAME_STATE.LevelComplete, StaticVariables.mGameState);
 
 		// The camera stays behind the dog and turns with it.
 		dog.transform.rotation = Quaternion.Euler (0, 90, 0);
@@ -103,11 +129,6 @@ public class TileTests : GameTest
 		Put (8, -3, 3);	// the next trigger brings it back
 		Assert.True (Platform ("Once").localPosition.magnitude < 0.01f);
 
-		Put (16, -3);
-		Assert.False (Find ("TrigLoop").GetComponentInChildren<PlatformActivate> ().GetComponent<BoxCollider> ().enabled);
-		Put (0, 3, 2);
-		Assert.NotEqual (Vector3.zero, Platform ("TrigLoop").localPosition);
-
 		Put (Platform ("H").position.x, Platform ("H").position.z);
 		Vector3 onPlatform = Platform ("H").InverseTransformPoint (dog.transform.position);
 		Engine.Run (0.7f);
@@ -136,7 +157,7 @@ public class TileTests : GameTest
 	public void EndPointCompletesWaterFailsNeitherTwiceNorWhilePaused ()
 	{
 		Play (6);
-		Put (0, 13.7f);
+		Put (0, 23.7f);
 		Assert.Equal (e_GAME_STATE.LevelComplete, StaticVariables.mGameState);
 		Put (0, 9, 1);
 		Assert.Equal (e_GAME_STATE.LevelComplete, StaticVariables.mGameState);
@@ -144,7 +165,7 @@ public class TileTests : GameTest
 		Play (6);
 		Click ("Pause");
 		Put (0, 9, 1);
-		Put (0, 13.7f);
+		Put (0, 23.7f);
 		Assert.Equal (e_GAME_STATE.Pause, StaticVariables.mGameState);
 		Click ("Resume");
 		Put (0, 9, 1);
@@ -157,7 +178,9 @@ public class TileTests : GameTest
 	[Fact]
 	public void AJumpWhileTheWatcherFacesTheDogFailsStandingStillDoesNot ()
 	{
-		Play (11);
+		Play (11, true);
+		Assert.Equal (411, StaticVariables._iInstructionID);
+		Click ("Tap", 0.1f);
 		Jump ();	// it has not turned yet
 		Engine.Run (3.5f);	// turned: checking from 4.25 s
 		Assert.Equal (e_GAME_STATE.GamePlay, StaticVariables.mGameState);
