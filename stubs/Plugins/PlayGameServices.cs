@@ -6,7 +6,7 @@ namespace Prime31
 {
 	public static class PlayGameServices
 	{
-		/// <summary>What was asked, one entry a call, e.g. "submitScore(board, 10)".</summary>
+		/// <summary>What was asked, one entry a call, e.g. "unlockAchievement(id)".</summary>
 		public static readonly List<string> Requests = new List<string>();
 
 		static void Ask(string what)
@@ -20,8 +20,6 @@ namespace Prime31
 		public static void signOut() { Ask("signOut()"); }
 		public static void showLeaderboards() { Ask("showLeaderboards()"); }
 		public static void showAchievements() { Ask("showAchievements()"); }
-		public static void submitScore(string leaderboardId, long score) { Ask("submitScore(" + leaderboardId + ", " + score + ")"); }
 		public static void unlockAchievement(string achievementId) { Ask("unlockAchievement(" + achievementId + ")"); }
-		public static void incrementAchievement(string achievementId, int steps) { Ask("incrementAchievement(" + achievementId + ", " + steps + ")"); }
 	}
 }

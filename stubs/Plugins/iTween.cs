@@ -13,10 +13,9 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, easeInOutSine, easeOutSine, easeInQuart, easeInBack, easeOutBack, easeInOutBack, easeOutBounce, easeInOutBounce, easeInOutExpo, easeOutElastic, spring }
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 	enum Kind { Value, Move, MoveAdd, Path, Scale, Rotate, Shake }
 
-	public string tweenName;
 	Kind kind;
 	Hashtable args;
 	EaseType ease;
@@ -67,7 +66,6 @@ public class iTween : MonoBehaviour
 		iTween t = target.AddComponent<iTween>();
 		t.kind = kind;
 		t.args = h;
-		t.tweenName = h["name"] as string;
 		t.delay = h["delay"] != null ? F(h["delay"]) : 0f;
 		t.local = h["islocal"] is bool b && b;
 		object e1 = h["easetype"], l = h["looptype"];

@@ -3,37 +3,33 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	/// Remembers the last trigger; plays nothing.
+	/// Plays nothing.
 	public class Animator : Behaviour
 	{
-		/// The last trigger set.
-		public string LastTrigger { get; private set; }
-		public void SetTrigger(string name) { LastTrigger = name; }
+		public void SetTrigger(string name) { }
 	}
 
 	public class AnimationClip : Object { }
 
 	public class AnimationState
 	{
-		public string name { get; internal set; }
 		public float speed { get; set; } = 1f;
 	}
 
-	/// Legacy animation: remembers the last clip asked for; plays nothing.
+	/// Legacy animation: plays nothing.
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public string LastPlayed { get; private set; }
 		/// The clip's state (made on first use).
 		public AnimationState this[string name]
 		{
 			get
 			{
-				if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState { name = name };
+				if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState();
 				return s;
 			}
 		}
-		public void CrossFade(string animation) { LastPlayed = animation; }
+		public void CrossFade(string animation) { }
 	}
 
 	public struct Keyframe

@@ -15,7 +15,6 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> pending = new List<MonoBehaviour>();
 		static readonly List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		internal static readonly List<string> sceneOrder = new List<string>();
 		internal static readonly List<Timer> timers = new List<Timer>();
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -33,7 +32,6 @@ namespace UnityEngine
 
 		public static void AddScene(string name, Action layout)
 		{
-			if (!scenes.ContainsKey(name)) sceneOrder.Add(name);
 			scenes[name] = layout;
 		}
 
@@ -144,7 +142,7 @@ namespace UnityEngine
 				g.destroyed = true;
 				foreach (Component c in g.components) c.destroyed = true;
 			}
-			all.Clear(); pending.Clear(); doomed.Clear(); scenes.Clear(); sceneOrder.Clear();
+			all.Clear(); pending.Clear(); doomed.Clear(); scenes.Clear();
 			timers.Clear(); routines.Clear(); Exceptions.Clear();
 			deferDepth = 0; frame = 0; now = 0; busy = false; sceneToLoad = null;
 			ActiveScene = null; QuitRequested = false;
@@ -257,7 +255,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// SendMessage and physics messages: every script on the object that has the method.
+		/// Physics messages: every script on the object that has the method.
 		internal static bool Send(GameObject g, string name, object arg)
 		{
 			bool found = false;

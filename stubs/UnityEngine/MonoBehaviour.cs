@@ -16,8 +16,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal IEnumerator routine;
-		internal string methodName;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal double resumeAt;
 		internal Coroutine waitFor;
@@ -59,38 +57,23 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.AddTimer(this, methodName, time, 0f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddTimer(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.timers.RemoveAll(t => t.owner == (object)this); }
-		public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => t.owner == (object)this && t.method == methodName); }
-		public bool IsInvoking() { return Engine.timers.Exists(t => t.owner == (object)this); }
-		public bool IsInvoking(string methodName) { return Engine.timers.Exists(t => t.owner == (object)this && t.method == methodName); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Begin(routine, null); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			var r = Engine.Call(this, methodName, value) as IEnumerator;
-			return r == null ? null : Begin(r, methodName);
-		}
-		Coroutine Begin(IEnumerator routine, string methodName)
+		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (!gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
 				return null;
 			}
-			var c = new Coroutine { owner = this, routine = routine, methodName = methodName };
+			var c = new Coroutine { owner = this };
 			c.stack.Push(routine);
 			Engine.routines.Add(c);
 			c.Advance();
 			return c;
 		}
-		public void StopCoroutine(IEnumerator routine) { Stop(c => c.routine == routine); }
-		public void StopCoroutine(Coroutine routine) { Stop(c => c == routine); }
-		public void StopCoroutine(string methodName) { Stop(c => c.methodName == methodName); }
-		public void StopAllCoroutines() { Stop(c => true); }
-		void Stop(Predicate<Coroutine> which)
+		public void StopAllCoroutines()
 		{
-			foreach (Coroutine c in Engine.routines) if (c.owner == (object)this && which(c)) c.done = true;
+			foreach (Coroutine c in Engine.routines) if (c.owner == (object)this) c.done = true;
 		}
 	}
 }

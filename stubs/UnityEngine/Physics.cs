@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Acceleration, Impulse }
 
 	public class Rigidbody : Component
 	{
@@ -23,7 +23,6 @@ namespace UnityEngine
 				case ForceMode.Force: velocity += force * (dt / mass); break;
 				case ForceMode.Acceleration: velocity += force * dt; break;
 				case ForceMode.Impulse: velocity += force / mass; break;
-				default: velocity += force; break;
 			}
 		}
 		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force) { AddForce(force, mode); }
@@ -65,14 +64,11 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 		public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
 		public Transform transform { get { return rigidbody ? rigidbody.transform : collider ? collider.transform : null; } }
 	}
@@ -85,7 +81,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 		public ContactPoint[] contacts { get; internal set; }
@@ -195,19 +190,9 @@ namespace UnityEngine
 			if (rb && rb.gameObject != self.gameObject) Engine.Send(rb.gameObject, message, arg);
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
-		}
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-		}
-		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(ray, out hit, maxDistance, layerMask);
 		}
 		/// The nearest box that the ray enters within maxDistance (boxes holding the origin are not hit).
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
@@ -234,7 +219,7 @@ namespace UnityEngine
 				if (miss || tmin < 0 || tmin > best) continue;
 				best = tmin;
 				found = true;
-				hitInfo = new RaycastHit { collider = c, distance = tmin, point = ray.GetPoint(tmin) };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return found;
 		}

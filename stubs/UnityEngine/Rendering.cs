@@ -13,7 +13,7 @@ namespace UnityEngine
 	{
 		Material _material;
 		public bool enabled { get; set; } = true;
-		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
+		public Material material { get { return _material ?? (_material = new Material()); } }
 	}
 	public class MeshRenderer : Renderer { }
 	public class TrailRenderer : Renderer { }
@@ -29,8 +29,7 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		public void Play() { }
 	}
 
 	public class Camera : Behaviour

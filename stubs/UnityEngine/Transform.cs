@@ -61,8 +61,6 @@ namespace UnityEngine
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -84,13 +82,6 @@ namespace UnityEngine
 		/// Turns about the object's own axes.
 		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Vector3 point) { LookAt(point, Vector3.up); }
-		public void LookAt(Vector3 point, Vector3 up)
-		{
-			Vector3 d = point - position;
-			if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d, up);
-		}
 	}
 
 	public class RectTransform : Transform
