@@ -256,12 +256,10 @@ namespace UnityEngine
 		}
 
 		/// Physics messages: every script on the object that has the method.
-		internal static bool Send(GameObject g, string name, object arg)
+		internal static void Send(GameObject g, string name, object arg)
 		{
-			bool found = false;
 			foreach (Component c in g.components.ToArray())
-				if (c is MonoBehaviour m && !m.destroyed && Method(m.GetType(), name) != null) { found = true; Call(m, name, arg); }
-			return found;
+				if (c is MonoBehaviour m && !m.destroyed && Method(m.GetType(), name) != null) Call(m, name, arg);
 		}
 
 		internal static void Report(Exception e)
