@@ -119,6 +119,8 @@ public class Behaviour_AiFish : MonoBehaviour
 		// The integer Random.Range excludes its maximum, so this gives 0, 1 or 2. Only 0 pauses,
 		// so a pause comes up one time in three.
 		mi_CharacterMovementID = Random.Range(0,3);
+		// A pause holds the fish still for two seconds.
+		timerForIdleTime = 2f;
 		AnimationControl(eCHARACTER_BEHAVIOUR.Idle);
 	}
 	

@@ -494,8 +494,8 @@ public class DogCollisionHandler : MonoBehaviour {
 
 	/// <summary>
 	/// Turns a static prop into a physics body. Its mass comes from its ObjectID type. If ObjectID
-	/// lists child objects, each child gets its own Rigidbody and drag, and the parent itself gets
-	/// none.
+	/// lists child objects, each child gets its own Rigidbody and drag too, and the parent's body
+	/// takes the push.
 	/// </summary>
 	void SetRigidBodyAndDrag(GameObject _obj,float drag = 0.1f)
 	{
@@ -505,8 +505,8 @@ public class DogCollisionHandler : MonoBehaviour {
 			Debug.Log(_obj.name);
 		}
 
-		// Every child gets the same mass, so a prop split into three children weighs three times
-		// its type mass in total.
+		// Every child and the parent get the same mass, so a prop split into three children weighs
+		// four times its type mass in total.
 		float massForObject=_objIDR.getMassBasedOnObjectType();
 		
 		if(_objIDR._childrenObjects!=null && _objIDR._childrenObjects.Length>0)
@@ -516,10 +516,9 @@ public class DogCollisionHandler : MonoBehaviour {
 				SetMassAndAddColliderForObject(_childObj,massForObject);
 				_childObj.GetComponent<Rigidbody>().drag=drag;
 			}
-		}else{
-			SetMassAndAddColliderForObject(_obj,massForObject);
-			_obj.GetComponent<Rigidbody>().drag=drag;
 		}
+		SetMassAndAddColliderForObject(_obj,massForObject);
+		_obj.GetComponent<Rigidbody>().drag=drag;
 		
 	}
 

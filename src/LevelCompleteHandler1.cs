@@ -198,9 +198,9 @@ public class LevelCompleteHandler1 : MonoBehaviour {
 		}
 	}
 	
-	public void OnTimerBonusIncrease(int val) 
+	public void OnTimerBonusIncrease(float val) 
 	{
-		_LcLevelBonusText.GetComponent<Text>().text = string.Empty + val ;
+		_LcLevelBonusText.GetComponent<Text>().text = string.Empty + (int)val ;
 	}
 	
 	/// <summary>
@@ -208,22 +208,22 @@ public class LevelCompleteHandler1 : MonoBehaviour {
 	/// </summary>
 	public void OnTimerBonusIncreaseComplete()  { }
 	
-	public void OnTargetBonusIncrease(int val) 
+	public void OnTargetBonusIncrease(float val) 
 	{
-		_LcScoreText.GetComponent<Text>().text = string.Empty + val ;
+		_LcScoreText.GetComponent<Text>().text = string.Empty + (int)val ;
 	}
 	
 	public void OnTargetBonusIncreaseComplete()  { }
 
 	
-	public void OnTotalRewardsIncrease(int val) 
+	public void OnTotalRewardsIncrease(float val) 
 	{
-		_LcTotalScoreText.GetComponent<Text>().text = string.Empty + val ;
+		_LcTotalScoreText.GetComponent<Text>().text = string.Empty + (int)val ;
 	}
 	
-	public void OnCoinBonusIncrease(int val) 
+	public void OnCoinBonusIncrease(float val) 
 	{
-		_LcBonesText.GetComponent<Text>().text = string.Empty + val ;
+		_LcBonesText.GetComponent<Text>().text = string.Empty + (int)val ;
 	}
 	
 	public void OnPanelFade(float val)

@@ -93,9 +93,9 @@ public class MenuPageHandler : MonoBehaviour
         // also GetInt's result for a missing key.
         if (DailyBonusScript.isDailyBonusAvaliable && PlayerPrefs.GetInt(DailyBonusScript._dailyBonusClaimed) == 0)
         {
-            // Menu is set before the entry animation, so the menu remains the state in force while
-            // the popup opens.
-            StaticVariables.mMenuState = e_MENUSTATE.Menu;
+            // None blocks the menu's buttons while the popup opens; its entry animation sets
+            // DailyBonus.
+            StaticVariables.mMenuState = e_MENUSTATE.None;
             _DailyBonus.SetActive(true);
             StartCoroutine(_DailyBonus.GetComponent<MenuPopUpEffects>().OnEntryAnimation(e_MENUSTATE.DailyBonus));
         }

@@ -76,14 +76,14 @@ public class PopUpEffects : MonoBehaviour {
 		StaticVariables.mGameState = nextState ;		
 	}
 	
-	public void OnLevelFailScoreIncrease(int val) 
+	public void OnLevelFailScoreIncrease(float val) 
 	{
-		_LfScoreBonusTxt.GetComponent<Text>().text = "Score : " + val ;
+		_LfScoreBonusTxt.GetComponent<Text>().text = "Score : " + (int)val ;
 	}
 	
-	public void OnLevelFailBonesIncrease(int val) 
+	public void OnLevelFailBonesIncrease(float val) 
 	{
-		_LfBonesTxt.GetComponent<Text>().text = "Bones : " + val ;
+		_LfBonesTxt.GetComponent<Text>().text = "Bones : " + (int)val ;
 	}
 	
 	public IEnumerator OnExitAnimation()

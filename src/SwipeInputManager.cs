@@ -25,10 +25,9 @@ public class SwipeInputManager : MonoBehaviour
         Input.multiTouchEnabled = true;
     }
     /// <summary>
-    /// Touches are read in FixedUpdate, so a short touch phase can fall between physics steps and
-    /// be missed.
+    /// Touches are read in Update, once a frame, so no touch phase falls between physics steps.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (StaticVariables.mGameState != e_GAME_STATE.GamePlay) 
         {
@@ -106,9 +105,8 @@ public class SwipeInputManager : MonoBehaviour
     //Display Trail Effect
     public void TrailEffect(Touch _touch)
     {
-        // The screen position is passed in as if it were a viewport point, so the trail sits at
-        // the viewport result rather than under the finger.
-        mtrailRend_fingerTrail.transform.position = Camera.main.ViewportToScreenPoint(_touch.position);
+        // The trail sits under the finger, five units in front of the camera.
+        mtrailRend_fingerTrail.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(_touch.position.x, _touch.position.y, 5f));
     }
     //Finding players
     public void TouchRayCast(Touch _touch)

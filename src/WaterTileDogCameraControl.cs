@@ -60,6 +60,6 @@ public class WaterTileDogCameraControl : MonoBehaviour {
 		// SmoothDampAngle eases yaw towards the target's, taking the short way across 0/360;
 		// rotateVal keeps the damping velocity between frames.
 		float eulerYAngle = Mathf.SmoothDampAngle(transform.eulerAngles.y, mt_target.eulerAngles.y, ref rotateVal, mf_lookSmooth);
-		transform.rotation = Quaternion.Euler(transform.eulerAngles.z,eulerYAngle , 0);
+		transform.rotation = Quaternion.Euler(xTilt,eulerYAngle , 0);
 	}
 }

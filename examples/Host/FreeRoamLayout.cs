@@ -39,7 +39,12 @@ public static class FreeRoamLayout
 		food.AddComponent<CheckChildrenEaten> ();
 		Build.Obj ("Bite1", food.transform);
 		Build.Obj ("Bite2", food.transform);
-		data._ObjectsForMap = new[] { Prop ("Chair", e_OBJECT_TYPE.Chair, t, new Vector3 (0, 0.5f, 4)), Prop ("Books", e_OBJECT_TYPE.Books, t, new Vector3 (4, 0.5f, 0)), coin, bone, food };
+		// The books are a pile of two, each with a collider that is off until the pile is knocked.
+		var books = Prop ("Books", e_OBJECT_TYPE.Books, t, new Vector3 (4, 0.5f, 0));
+		books.GetComponent<ObjectID> ()._childrenObjects = new[] { Build.Obj ("Book1", books.transform, new Vector3 (0, 0.6f, 0)), Build.Obj ("Book2", books.transform, new Vector3 (0, 0.8f, 0)) };
+		foreach (GameObject book in books.GetComponent<ObjectID> ()._childrenObjects)
+			Build.Box (book, new Vector3 (0.8f, 0.2f, 0.8f)).enabled = false;
+		data._ObjectsForMap = new[] { Prop ("Chair", e_OBJECT_TYPE.Chair, t, new Vector3 (0, 0.5f, 4)), books, coin, bone, food };
 
 		var car = Build.Obj ("AICar", t, new Vector3 (10, 0.5f, 10), "AICARS");
 		Build.Box (car, Vector3.one);

@@ -54,13 +54,17 @@ namespace UnityEngine
 			}
 		}
 
-		/// A ray from the camera's position through the screen point (perspective, fieldOfView tall).
+		/// A ray from the camera's position through the screen point.
 		public Ray ScreenPointToRay(Vector3 p)
 		{
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad), aspect = (float)Screen.width / Screen.height;
-			var d = new Vector3((2f * p.x / Screen.width - 1f) * h * aspect, (2f * p.y / Screen.height - 1f) * h, 1f);
-			return new Ray(transform.position, transform.rotation * d);
+			return new Ray(transform.position, ScreenToWorldPoint(new Vector3(p.x, p.y, 1f)) - transform.position);
 		}
-		public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
+
+		/// The point under the screen point at depth p.z in front of the camera (perspective, fieldOfView tall).
+		public Vector3 ScreenToWorldPoint(Vector3 p)
+		{
+			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * p.z, aspect = (float)Screen.width / Screen.height;
+			return transform.position + transform.rotation * new Vector3((2f * p.x / Screen.width - 1f) * h * aspect, (2f * p.y / Screen.height - 1f) * h, p.z);
+		}
 	}
 }

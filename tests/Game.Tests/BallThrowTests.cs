@@ -67,6 +67,10 @@ public class BallThrowTests : GameTest
 	{
 		Play (2);
 		SwipeNextBall ("2");
+		// The finger trail is under the swipe's end point, in front of the camera.
+		Ray finger = Camera.main.ScreenPointToRay (new Vector3 (640, 450, 0));
+		Vector3 trail = InLevel ("FingerTrail").transform.position - finger.origin;
+		Assert.True (trail.magnitude < 6 && Vector3.Cross (trail, finger.direction).magnitude < 0.01f);
 		Assert.Equal (e_dogCatch_State.Running, StaticVariablesZenraro.enum_dogCatchState);
 		Assert.Equal (e_dogCatch_Posi.Center, StaticVariablesZenraro.enum_dogCatchPosi);
 		RunUntil (() => TextOf ("Score") == "10", 2);

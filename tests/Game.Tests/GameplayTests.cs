@@ -163,7 +163,29 @@ public class GameplayTests : GameTest
 		Move (0, -2);
 		Move (0, 3);
 		Assert.Equal ("30", TextOf ("Score"));
+
+		// A pile: each book gets a body too, and the pile's own body takes the push.
+		Move (4, -4);
+		Assert.True (GameObject.Find ("Books").GetComponent<Rigidbody> ().velocity.x > 0);
+		Assert.NotNull (GameObject.Find ("Book2").GetComponent<Rigidbody> ());
+		Assert.Equal ("40", TextOf ("Score"));
 		Assert.Empty (Engine.Exceptions);
+	}
+
+	[Fact]
+	public void RiverFishPausesNowAndThen ()
+	{
+		Play (1, "FreeRoamRiver");
+		Transform fish = GameObject.Find ("Fish").transform;
+		Vector3 last = fish.position;
+		int still = 0, longest = 0;
+		for (int f = 0; f < 30 * 30; f++) {
+			Engine.Step (1f / 30);
+			still = fish.position == last ? still + 1 : 0;
+			longest = System.Math.Max (longest, still);
+			last = fish.position;
+		}
+		Assert.True (longest >= 30, "longest still " + longest);
 	}
 
 	[Fact]

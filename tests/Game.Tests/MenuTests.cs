@@ -45,7 +45,9 @@ public class MenuTests : GameTest
 		PlayerPrefs.SetString (DailyBonusScript._dailyBonusStrin, DateTime.Today.AddDays (-1).ToString ());
 		PlayerPrefs.SetInt (DailyBonusScript._dailyBonusClaimed, 1);
 		PlayerPrefs.SetInt (DailyBonusScript._dailyBonusDaysCount, 2);
-		Open ("Menu", 2f);
+		Open ("Menu", 1.05f);
+		BackKey (0.95f);	// ignored while the popup opens
+		Assert.False (Shown ("ExitPage"));
 		Assert.True (Shown ("DailyBonus") && Shown ("Day3Lit") && !Shown ("Day2Lit"));
 		Assert.Contains ("1500", TextOf ("BonusText"));
 

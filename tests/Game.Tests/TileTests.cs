@@ -89,12 +89,13 @@ public class TileTests : GameTest
 		Jump ();
 		Assert.Equal (e_GAME_STATE.LevelComplete, StaticVariables.mGameState);
 
-		// The camera stays behind the dog and turns with it.
+		// The camera stays behind the dog, tilted down to it, and turns with it.
 		dog.transform.rotation = Quaternion.Euler (0, 90, 0);
 		Engine.Run (1);
 		Transform cam = dog.GetComponentInChildren<WaterTileDogCameraControl> ().transform;
 		Assert.True ((cam.position - (dog.transform.position + new Vector3 (-8, 6, 0))).magnitude < 0.01f);
 		Assert.InRange (cam.eulerAngles.y, 89, 91);
+		Assert.InRange (cam.eulerAngles.x, 9.9f, 10.1f);
 		Assert.Empty (Engine.Exceptions);
 	}
 
