@@ -97,8 +97,8 @@ public class Behaviour_AiFish : MonoBehaviour
 		// Swimming runs at an eighth of the inspector speed, e.g. 16 gives 2 units per second.
 		_followSpeed = mf_OriginalFollowSpeed / 8;
 		
-		Vector3 posToLoodAt = m_walkMovePos - transform.position;
-		Quaternion targetRot = Quaternion.LookRotation(posToLoodAt);
+		Vector3 posToLookAt = m_walkMovePos - transform.position;
+		Quaternion targetRot = Quaternion.LookRotation(posToLookAt);
 		transform.rotation = Quaternion.Slerp(transform.rotation, targetRot, Time.deltaTime * _lookSpeed);
 		
 		transform.Translate(Vector3.forward * Time.deltaTime * _followSpeed);

@@ -81,7 +81,7 @@ public class BoneCollectionHandler : MonoBehaviour
 			}
 			Destroy(obj,2);
 			LevelData.Instance.OnCollectBones();
-			SoundManager.Insatnce.OnBoneCollection();
+			SoundManager.Instance.OnBoneCollection();
 			
 		}
 	}

@@ -6,21 +6,21 @@ using System;
 public class DailyBonusScript : MonoBehaviour {
 
     
-	public static string _dailyBonusStrin = "CheckDailyBonus";
+	public static string _dailyBonusDate = "CheckDailyBonus";
     
     public static string _dailyBonusDaysCount = "CheckDailyBonusDays";
     
 	public static string _dailyBonusClaimed = "IsDailyBonusClaimed";
     
-    public static bool isDailyBonusAvaliable;
+    public static bool isDailyBonusAvailable;
 	
 	void Awake ()
 	{
-        if (!PlayerPrefs.HasKey(_dailyBonusStrin))
+        if (!PlayerPrefs.HasKey(_dailyBonusDate))
         {
-            isDailyBonusAvaliable = true;
+            isDailyBonusAvailable = true;
             
-            PlayerPrefs.SetString(_dailyBonusStrin, DateTime.Today.ToString());
+            PlayerPrefs.SetString(_dailyBonusDate, DateTime.Today.ToString());
             
             PlayerPrefs.SetInt(_dailyBonusDaysCount, 1);
 
@@ -30,7 +30,7 @@ public class DailyBonusScript : MonoBehaviour {
         {
             DateTime _today = DateTime.Today;
             
-            DateTime _claimDay = DateTime.Parse(PlayerPrefs.GetString(_dailyBonusStrin));
+            DateTime _claimDay = DateTime.Parse(PlayerPrefs.GetString(_dailyBonusDate));
             
             TimeSpan diff = _today - _claimDay;
             
@@ -42,7 +42,7 @@ public class DailyBonusScript : MonoBehaviour {
             {
                 _daysCount += 1;
                 
-                isDailyBonusAvaliable = true;
+                isDailyBonusAvailable = true;
                 
                 PlayerPrefs.SetInt(_dailyBonusClaimed, 0);
             }
@@ -51,11 +51,11 @@ public class DailyBonusScript : MonoBehaviour {
             {
 				if(PlayerPrefs.GetInt(_dailyBonusClaimed)==0)
 				{
-	                isDailyBonusAvaliable = true;
+	                isDailyBonusAvailable = true;
 				}
 				else
 				{
-					isDailyBonusAvaliable = false;
+					isDailyBonusAvailable = false;
 				}
             }
             else
@@ -64,13 +64,13 @@ public class DailyBonusScript : MonoBehaviour {
                 
 				_daysCount = 1;
 				
-   				isDailyBonusAvaliable = true;
+   				isDailyBonusAvailable = true;
 				
             }
 
             // The stored date becomes today on every launch, so the next gap is measured from the
             // last launch.
-            PlayerPrefs.SetString(_dailyBonusStrin, _today.ToString());
+            PlayerPrefs.SetString(_dailyBonusDate, _today.ToString());
             
             // The count is not capped here; readers clamp it to 5.
             PlayerPrefs.SetInt(_dailyBonusDaysCount, _daysCount);

@@ -54,7 +54,7 @@ public class DailyBonusUIHandler : MonoBehaviour {
 
 		if (_todayOpened < 0) { _todayOpened = 0; }
 
-        if (DailyBonusScript.isDailyBonusAvaliable && PlayerPrefs.GetInt(DailyBonusScript._dailyBonusClaimed) == 0)
+        if (DailyBonusScript.isDailyBonusAvailable && PlayerPrefs.GetInt(DailyBonusScript._dailyBonusClaimed) == 0)
         {
             _TodayButton[_todayOpened].enabled = true;
 

@@ -303,26 +303,26 @@ public class DogSelectionHandler : MonoBehaviour {
 
 		//ACTIVATE DOGS NEXT AND PREV BASED ON THE SELECTION
 		if (mDogSelectionState == e_DogSelectionState.Dog) {
-			_UpgradeScript.DisbaleUpgrades ();
+			_UpgradeScript.DisableUpgrades ();
 			CheckForDogNextAndPrevVisibility ();
-			SetNextAndPrevButtonDiableInUpgrades (true);
+			SetNextAndPrevButtonDisableInUpgrades (true);
 		} else if (mDogSelectionState == e_DogSelectionState.Cap) {
 			_UpgradeScript.EnableUpgrades ("Hat");
 			// Starts from the last equipped or owned hat, so a hat that was only previewed is not
 			// carried over.
 			currentHat = StaticVariables._iCurrentDogHat;
 			CheckForHatNextPrevButton ();
-			SetNextAndPrevButtonDiableInUpgrades (false);
+			SetNextAndPrevButtonDisableInUpgrades (false);
 		} else if (mDogSelectionState == e_DogSelectionState.Glass) {
 			_UpgradeScript.EnableUpgrades ("Glass");
 			currentGlass = StaticVariables._iCurrentDogGlass;
 			CheckForGlassNextPrevButton ();
-			SetNextAndPrevButtonDiableInUpgrades (false);
+			SetNextAndPrevButtonDisableInUpgrades (false);
 		} else if (mDogSelectionState == e_DogSelectionState.Tie) {
 			_UpgradeScript.EnableUpgrades ("Tie");
 			currentTie = StaticVariables._iCurrentDogTie;
 			CheckForTieNextPrevButton ();
-			SetNextAndPrevButtonDiableInUpgrades (false);
+			SetNextAndPrevButtonDisableInUpgrades (false);
 		}
 
 		//CHECK FOR PURCHASED
@@ -494,7 +494,7 @@ public class DogSelectionHandler : MonoBehaviour {
 	//disables the dogs after the movement.
 	public void OnDisablePrevDog() {
 		EnableTouch ();
-		SoundManager.Insatnce.DogSound ();
+		SoundManager.Instance.DogSound ();
 		// Both next and prev swaps end here. After Next, index _iSelectedDog - 2 is the dog that
 		// left. After Prev, it is index _iSelectedDog. Both neighbours are hidden and their
 		// leftover iTween components are removed.
@@ -1194,7 +1194,7 @@ public class DogSelectionHandler : MonoBehaviour {
 		return cost;
 	}
 
-	void SetNextAndPrevButtonDiableInUpgrades(bool isEnable){
+	void SetNextAndPrevButtonDisableInUpgrades(bool isEnable){
 		// This hides the whole arrow objects, unlike the Check methods, which only toggle their
 		// Image.
 		btn_NextDog.SetActive (isEnable);

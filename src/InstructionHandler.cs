@@ -90,13 +90,13 @@ public class InstructionHandler : MonoBehaviour
 
 		// 100 closes the tutorial and returns the game state to GamePlay.
 		case 100:
-			DisbaleInstructions ();
+			DisableInstructions ();
 			break;
 
 		case 1: //courtyard
 			_JoyStickHand.SetActive (true);
 			StaticVariables._iInstructionID = 1;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			_JoyStickBtn.SetActive (true);
 			// The jump button stays hidden during the joystick step so the player has one control
 			// to try.
@@ -108,7 +108,7 @@ public class InstructionHandler : MonoBehaviour
 		case 2: //courtyard
 			_JumpHand.SetActive (true);
 			StaticVariables._iInstructionID = 2;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			_JoyStickBtn.SetActive (true);
 			_JumpBtn.SetActive (true);
 			_Panel1.SetActive (true);
@@ -122,7 +122,7 @@ public class InstructionHandler : MonoBehaviour
 			_Panel2Ins.text = "* Press to pause the game and check for remaining targets.";
 			_PauseBtnHand.SetActive (true);
 			StaticVariables._iInstructionID = 101;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			break;
 
 
@@ -132,7 +132,7 @@ public class InstructionHandler : MonoBehaviour
 			_Panel2Ins.text = "* Displays time to complete level.";
 			_TimerBtnHnd.SetActive (true);
 			StaticVariables._iInstructionID = 102;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			break;
 
 		case 103:
@@ -140,7 +140,7 @@ public class InstructionHandler : MonoBehaviour
 			_Panel2Ins.text = "*Indicates score valued gained in level.";
 			_ScoreBtnHand.SetActive (true);
 			StaticVariables._iInstructionID = 103;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			break;
 
 		case 104:
@@ -148,11 +148,11 @@ public class InstructionHandler : MonoBehaviour
 			_Panel2Ins.text = "* Maps will helps to find out TARGETS for Levels.";
 			_MissionBtnHand.SetActive (true);
 			StaticVariables._iInstructionID = 104;
-			StaticVariables._IsInstructionAvalaible = true;
-			// The last step of each tutorial sets a PlayerPrefs flag keyed by _sInstructiona plus
+			StaticVariables._IsInstructionAvailable = true;
+			// The last step of each tutorial sets a PlayerPrefs flag keyed by _sInstruction plus
 			// a suffix. The suffixes here are 1, 2, 3, 4, 411, 7, 8 and 9, and each must stay
 			// distinct or two tutorials share one flag.
-			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 1, 1);
+			PlayerPrefs.SetInt (StaticVariables._sInstruction + 1, 1);
 			break;
 
 		case 201: //game 2 shoot
@@ -163,7 +163,7 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [0];
 			_Panel2Ins.text = "* Swipe GREEN colored Ball and make Dinosaur to Catch.";
 			StaticVariables._iInstructionID = 201;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			break;
 
 		case 202: //game 2 shoot
@@ -173,8 +173,8 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [1];
 			_Panel2Ins.text = "* Avoid Stones and Tin Cans which will hurt Dinosaurs";
 			StaticVariables._iInstructionID = 202;
-			StaticVariables._IsInstructionAvalaible = true;
-			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 2, 1);
+			StaticVariables._IsInstructionAvailable = true;
+			PlayerPrefs.SetInt (StaticVariables._sInstruction + 2, 1);
 			break;
 
 		case 301: //game 3 trampoline
@@ -184,7 +184,7 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [2];
 			_Panel2Ins.text = "* Touch and Move Trampoline, And Escape Dinosaur from falling on Ground and get Hurt.";
 			StaticVariables._iInstructionID = 301;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			break;
 
 		case 302: //game 3 trampoline
@@ -194,8 +194,8 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [3];
 			_Panel2Ins.text = "* Make PERFECT jump by jumping in the middle of Trampoline.";
 			StaticVariables._iInstructionID = 302;
-			StaticVariables._IsInstructionAvalaible = true;
-			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 3, 1);
+			StaticVariables._IsInstructionAvailable = true;
+			PlayerPrefs.SetInt (StaticVariables._sInstruction + 3, 1);
 			break;
 
 
@@ -207,7 +207,7 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [4];
 			_Panel2Ins.text = "* Tap on the Screen to make Dinosaur to Jump.";
 			StaticVariables._iInstructionID = 401;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			break;
 
 		case 402: //tile level 1
@@ -217,7 +217,7 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [5];
 			_Panel2Ins.text = "* Touch and Hold to make Dinosaurs to Jump High.";
 			StaticVariables._iInstructionID = 402;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			break;
 
 		case 403: //tile level 1
@@ -226,8 +226,8 @@ public class InstructionHandler : MonoBehaviour
 			// This step sets no sprite and leaves _InsImg hidden from the reset above.
 			_Panel2Ins.text = "* Make Continuous Jumps will help to increase your Score.";
 			StaticVariables._iInstructionID = 403;
-			StaticVariables._IsInstructionAvalaible = true;
-			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 4, 1);
+			StaticVariables._IsInstructionAvailable = true;
+			PlayerPrefs.SetInt (StaticVariables._sInstruction + 4, 1);
 			break;
 
 		case 411: //tile level 1
@@ -238,8 +238,8 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [5];
 			_Panel2Ins.text = "* Touch and Hold to make Dinosaur to Jump High.";
 			StaticVariables._iInstructionID = 411;
-			StaticVariables._IsInstructionAvalaible = true;
-			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 411, 1);
+			StaticVariables._IsInstructionAvailable = true;
+			PlayerPrefs.SetInt (StaticVariables._sInstruction + 411, 1);
 			break;
 
 
@@ -251,7 +251,7 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [6];
 			_Panel2Ins.text = "* Swipe Up to make Dinosaur to Jump.";
 			StaticVariables._iInstructionID = 701;
-			StaticVariables._IsInstructionAvalaible = true;
+			StaticVariables._IsInstructionAvailable = true;
 			break;
 
 		case 702: //game10 barrel run
@@ -261,8 +261,8 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [7];
 			_Panel2Ins.text = "* Rotate Device to avoid colliding Dinosaur with Obstacles.";
 			StaticVariables._iInstructionID = 702;
-			StaticVariables._IsInstructionAvalaible = true;
-			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 7, 1);
+			StaticVariables._IsInstructionAvailable = true;
+			PlayerPrefs.SetInt (StaticVariables._sInstruction + 7, 1);
 			break;
 
 
@@ -274,8 +274,8 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [9];
 			_Panel2Ins.text = "* Arrow indicates Crates will be moving.";
 			StaticVariables._iInstructionID = 801;
-			StaticVariables._IsInstructionAvalaible = true;
-			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 8, 1);
+			StaticVariables._IsInstructionAvailable = true;
+			PlayerPrefs.SetInt (StaticVariables._sInstruction + 8, 1);
 			break;
 
 		case 901: //game12 press button
@@ -285,8 +285,8 @@ public class InstructionHandler : MonoBehaviour
 			_InsImg.sprite = _InsSpr [10];
 			_Panel2Ins.text = "* Jump on Switch Crate to make Other Crates to move.";
 			StaticVariables._iInstructionID = 901;
-			StaticVariables._IsInstructionAvalaible = true;
-			PlayerPrefs.SetInt (StaticVariables._sInstructiona + 9, 1);
+			StaticVariables._IsInstructionAvailable = true;
+			PlayerPrefs.SetInt (StaticVariables._sInstruction + 9, 1);
 			break;
 		}
 
@@ -297,7 +297,7 @@ public class InstructionHandler : MonoBehaviour
 	/// Both buttons are reactivated because earlier steps may have hidden them. Setting GamePlay
 	/// here is what lets the fail and complete checks elsewhere take effect again.
 	/// </summary>
-	void DisbaleInstructions ()
+	void DisableInstructions ()
 	{
 		if (!_JoyStickBtn.activeInHierarchy) {
 			_JoyStickBtn.SetActive (true);
@@ -313,7 +313,7 @@ public class InstructionHandler : MonoBehaviour
 		_Panel2.SetActive (false);
 		_InsImg.gameObject.SetActive (false);
 		StaticVariables._iInstructionID = 0;
-		StaticVariables._IsInstructionAvalaible = false;
+		StaticVariables._IsInstructionAvailable = false;
 	}
 
 

@@ -275,7 +275,7 @@ public class LevelCompleteHandler1 : MonoBehaviour {
 				Destroy(_starEffect, 1f) ;
 				
 				Stars[i].enabled = true ;
-				SoundManager.Insatnce.OnStarEnableSound(i);
+				SoundManager.Instance.OnStarEnableSound(i);
 				// Starts at 5× size and bounces down to 1 in 0.25 s. The next star follows 0.3 s
 				// later.
 				Stars[i].transform.localScale = Vector3.one * 5;

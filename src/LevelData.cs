@@ -68,7 +68,7 @@ public class LevelData : MonoBehaviour
 	public void SetMapData ()
 	{
 		if (MapHandler.Instance && _ObjectsForMap.Length > 0) {
-			MapHandler.Instance.InitilaizeMapDatas (_ObjectsForMap);
+			MapHandler.Instance.InitializeMapDatas (_ObjectsForMap);
 		} else if (MapHandler.Instance) {
 			MapHandler.Instance.gameObject.SetActive (false);
 		}
@@ -172,7 +172,7 @@ public class LevelData : MonoBehaviour
 			return;
 		}
 		// The hit sound plays even when no goal matches the object type.
-		SoundManager.Insatnce.OnHitSound ();
+		SoundManager.Instance.OnHitSound ();
 		for (int i = _targetsList.Count - 1; i >= 0; i--) {
 			LevelTargets tempLS = _targetsList [i];
 			if (tempLS.mState == e_LEVELSTATE.HitTarget) {

@@ -19,7 +19,7 @@ public class MapHandler : MonoBehaviour
 	/// <summary>
 	/// A marker under the map at each target's ground position (x, z).
 	/// </summary>
-	public void InitilaizeMapDatas (GameObject[] _objects)
+	public void InitializeMapDatas (GameObject[] _objects)
 	{
 		foreach (GameObject _obj in _objects) {
 			GameObject _marker = new GameObject (_obj.name + "Marker", typeof (RectTransform), typeof (Image));

@@ -58,9 +58,9 @@ public class MenuCameraHandler : MonoBehaviour
         iTween.ValueTo(this.gameObject, iTween.Hash("from", 0, "to", 0.6f, "time", 2, "easetype", iTween.EaseType.linear, "onupdate", "UpdateBlur", "onupdatetarget", this.gameObject));
     }
 
-    public void UpdateBlur(float _opcaity)
+    public void UpdateBlur(float _opacity)
     {
         // Keeps the image's RGB and replaces only alpha.
-        _BlurImg.color = new Color(_BlurImg.color.r, _BlurImg.color.g, _BlurImg.color.b, _opcaity);
+        _BlurImg.color = new Color(_BlurImg.color.r, _BlurImg.color.g, _BlurImg.color.b, _opacity);
     }
 }

@@ -65,7 +65,7 @@ public class MenuPageHandler : MonoBehaviour
         StaticVariables.mMenuState = e_MENUSTATE.None;
         StaticVariables.mCurrentScene = e_SCENE_STATE.Menu;
         Invoke("ShowMenuPage", 0.1f);
-        SoundManager.Insatnce.SetBGSounds(1, false);
+        SoundManager.Instance.SetBGSounds(1, false);
 
         // Both checks wait one second, after the 0.1 second menu show has started.
         Invoke("CheckForDailyBonus", 1f);
@@ -91,7 +91,7 @@ public class MenuPageHandler : MonoBehaviour
     {
         // The popup shows only when a bonus is available and the claimed flag reads 0, which is
         // also GetInt's result for a missing key.
-        if (DailyBonusScript.isDailyBonusAvaliable && PlayerPrefs.GetInt(DailyBonusScript._dailyBonusClaimed) == 0)
+        if (DailyBonusScript.isDailyBonusAvailable && PlayerPrefs.GetInt(DailyBonusScript._dailyBonusClaimed) == 0)
         {
             // None blocks the menu's buttons while the popup opens; its entry animation sets
             // DailyBonus.
@@ -428,7 +428,7 @@ public class MenuPageHandler : MonoBehaviour
         // Unlike other settings actions, the state is set back explicitly, since the settings page
         // stays open.
         StaticVariables.mMenuState = e_MENUSTATE.Settings;
-        SoundManager.Insatnce.OnSoundButtonClick();
+        SoundManager.Instance.OnSoundButtonClick();
     }
 
     #endregion

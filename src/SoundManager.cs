@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class SoundManager : MonoBehaviour
 {
-	public static SoundManager Insatnce;
+	public static SoundManager Instance;
 
 	/// <summary>PlayerPrefs key, 1 while the sound is off.</summary>
 	public static string _sSoundOff = "SoundOff";
@@ -21,13 +21,13 @@ public class SoundManager : MonoBehaviour
 
 	void Awake ()
 	{
-		if (Insatnce) {
+		if (Instance) {
 			// One copy only: switched off at once, so its back key and services never answer.
 			gameObject.SetActive (false);
 			Destroy (gameObject);
 			return;
 		}
-		Insatnce = this;
+		Instance = this;
 	}
 
 	bool IsSoundOn ()

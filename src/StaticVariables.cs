@@ -22,7 +22,7 @@ public class StaticVariables : MonoBehaviour
 	public static string _sDogGlassUnlock = "DogGlassUnlock";
 	public static string _sDogTieUnlock = "DogTieUnlock";
 	public static string _sTotalCoins = "TotalCoins";
-	public static string _sInstructiona = "Instruction";
+	public static string _sInstruction = "Instruction";
 
 	/// <summary>
 	/// The scene the loading scene opens.
@@ -77,7 +77,7 @@ public class StaticVariables : MonoBehaviour
 	public static int _iShop5Coin = 25000;
 	public static int _iShop6Coin = 50000;
 
-	public static bool _IsInstructionAvalaible;
+	public static bool _IsInstructionAvailable;
 	public static bool _bIsHitAllBallGamePlay;
 	public static bool _bIsShowScore;
 	public static bool _bIsShowBallCount;

@@ -47,7 +47,7 @@ public class UIHandler : MonoBehaviour
 		InstructionTrigger _trigger = LevelData.Instance.GetComponentInChildren<InstructionTrigger> ();
 		// The flag suffix SetInstruction writes: the step id's hundreds, 1 for the first tutorial, 411 as it is.
 		int _id = _trigger ? (int)_trigger.mTrigger : 0;
-		if (_trigger && PlayerPrefs.GetInt (StaticVariables._sInstructiona + (_id == 411 ? _id : Mathf.Max (1, _id / 100))) == 0) {
+		if (_trigger && PlayerPrefs.GetInt (StaticVariables._sInstruction + (_id == 411 ? _id : Mathf.Max (1, _id / 100))) == 0) {
 			StaticVariables.mGameState = e_GAME_STATE.Instruction;
 			InstructionHandler.Instance.SetInstruction (_id);
 		}

@@ -106,7 +106,7 @@ public class UpgradesHandler : MonoBehaviour
             return;
 
         // Other groups are hidden before the chosen one starts its animation.
-        DiableAllObjects();
+        DisableAllObjects();
 
         _EnabledStr = _SelectedStr;
 
@@ -124,7 +124,7 @@ public class UpgradesHandler : MonoBehaviour
         }
     }
 
-    public void DisbaleUpgrades()
+    public void DisableUpgrades()
     {
         // Nothing happens unless the panel is open with a group shown.
         if(!isVisible || _EnabledStr == string.Empty)
@@ -133,12 +133,12 @@ public class UpgradesHandler : MonoBehaviour
         _EnabledStr = string.Empty;
         isVisible = false;
         // Groups are hidden after 0.25 seconds, midway through the 0.5 second shrink.
-        Invoke("DiableAllObjects", 0.25f);
+        Invoke("DisableAllObjects", 0.25f);
         iTween.ScaleTo(_UpgradeBase, iTween.Hash("scale", Vector3.zero, "time", 0.5f, "easetype", iTween.EaseType.easeInBack));
         iTween.ScaleTo(_titleBase, iTween.Hash("scale", Vector3.one, "time", 0.5f, "easetype", iTween.EaseType.easeOutBack,"delay",0.25f));
     }
 
-    void DiableAllObjects()
+    void DisableAllObjects()
     {
         _HatParent.SetActive(false);
         _GlassParent.SetActive(false);

@@ -10,7 +10,7 @@ public class EngineRulesTests : GameTest
 	static void LaunchWith (int daysAgo, int claimed, int count)
 	{
 		if (daysAgo >= 0) {
-			PlayerPrefs.SetString (DailyBonusScript._dailyBonusStrin, DateTime.Today.AddDays (-daysAgo).ToString ());
+			PlayerPrefs.SetString (DailyBonusScript._dailyBonusDate, DateTime.Today.AddDays (-daysAgo).ToString ());
 			PlayerPrefs.SetInt (DailyBonusScript._dailyBonusClaimed, claimed);
 			PlayerPrefs.SetInt (DailyBonusScript._dailyBonusDaysCount, count);
 		}
@@ -27,8 +27,8 @@ public class EngineRulesTests : GameTest
 		LaunchWith (daysAgo, claimed, count);
 
 		Assert.Equal (expectedCount, PlayerPrefs.GetInt (DailyBonusScript._dailyBonusDaysCount));
-		Assert.Equal (available, DailyBonusScript.isDailyBonusAvaliable);
-		Assert.Equal (DateTime.Today, DateTime.Parse (PlayerPrefs.GetString (DailyBonusScript._dailyBonusStrin)));
+		Assert.Equal (available, DailyBonusScript.isDailyBonusAvailable);
+		Assert.Equal (DateTime.Today, DateTime.Parse (PlayerPrefs.GetString (DailyBonusScript._dailyBonusDate)));
 	}
 
 	[Fact]

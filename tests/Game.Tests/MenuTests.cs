@@ -14,12 +14,12 @@ public class MenuTests : GameTest
 	/// <summary>Opens the menu with today's bonus already claimed, and waits till it is in.</summary>
 	static void OpenMenu ()
 	{
-		PlayerPrefs.SetString (DailyBonusScript._dailyBonusStrin, DateTime.Today.ToString ());
+		PlayerPrefs.SetString (DailyBonusScript._dailyBonusDate, DateTime.Today.ToString ());
 		PlayerPrefs.SetInt (DailyBonusScript._dailyBonusClaimed, 1);
 		Open ("Menu", 2.5f);
 	}
 
-	static bool Music { get { return SoundManager.Insatnce._BGSource.isPlaying; } }
+	static bool Music { get { return SoundManager.Instance._BGSource.isPlaying; } }
 
 	[Theory]
 	[InlineData (false)]
@@ -42,7 +42,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void DailyBonusOfTheThirdDayPays1500OnceADay ()
 	{
-		PlayerPrefs.SetString (DailyBonusScript._dailyBonusStrin, DateTime.Today.AddDays (-1).ToString ());
+		PlayerPrefs.SetString (DailyBonusScript._dailyBonusDate, DateTime.Today.AddDays (-1).ToString ());
 		PlayerPrefs.SetInt (DailyBonusScript._dailyBonusClaimed, 1);
 		PlayerPrefs.SetInt (DailyBonusScript._dailyBonusDaysCount, 2);
 		Open ("Menu", 1.05f);
