@@ -27,7 +27,7 @@ public class Behaviour_AiFish : MonoBehaviour
 	private bool isAlert;
 	int mi_CharacterMovementID = -1;
 	
-	private bool tempBool;
+	private bool mb_OriginalTurnAwayFromPlayer;
 	
 	private float mf_OriginalFollowSpeed;
 	
@@ -45,7 +45,7 @@ public class Behaviour_AiFish : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		tempBool = mb_TurnAwayFromPlayer;
+		mb_OriginalTurnAwayFromPlayer = mb_TurnAwayFromPlayer;
 		
 		mf_OriginalFollowSpeed = _followSpeed;
 		m_OriginalPos = transform.position;

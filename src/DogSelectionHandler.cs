@@ -566,10 +566,10 @@ public class DogSelectionHandler : MonoBehaviour {
 		if(mDogSelectionState == e_DogSelectionState.Dog)
 			SetCurrentDogValuesAfterAnimation ();
 		// Waits 0.2 s after the stats start so the arrival walk finishes before Idle is triggered.
-		Invoke ("changeToWalk", 0.2f);
+		Invoke ("changeToIdle", 0.2f);
 	}
 
-	void changeToWalk() {
+	void changeToIdle() {
 		_Dogs [_iSelectedDog - 1].GetComponent<Animator> ().SetTrigger ("Idle");
 	}
 

@@ -4,7 +4,7 @@ public class FlaotingCamara : MonoBehaviour {
 
 	private float StartPOSZ;
 	private float StartposY;
-	private int val;
+	private int targetIndex;
 	private float mftimer;
 	 public Vector3[] RandomPOs= new Vector3[6];
 	
@@ -33,13 +33,13 @@ public class FlaotingCamara : MonoBehaviour {
 		}
 		// Lerp by deltaTime/10 covers only a small part of the gap each frame, giving a slow drift
 		// that never quite arrives before the target changes.
-		transform.position=Vector3.Lerp(transform.position,RandomPOs[val],Time.deltaTime/10);
+		transform.position=Vector3.Lerp(transform.position,RandomPOs[targetIndex],Time.deltaTime/10);
 	}
 
 	void MakeDelay(){
 		if (StaticVariables.mGameState != e_GAME_STATE.GamePlay) {
 			return;
 		}
-		val = Random.Range (0, RandomPOs.Length);
+		targetIndex = Random.Range (0, RandomPOs.Length);
 	}
 }

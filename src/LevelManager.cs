@@ -17,7 +17,7 @@ public class LevelManager : MonoBehaviour
 	public int _iDummyLevelNo;
 	public bool _bIsDummyLevelEnabled;
 
-	int getLevelNo;
+	int _iLevelIndex;
 
 	/// <summary>
 	/// Each list maps a global level number to an index in _LevelObjects, its position in the list.
@@ -140,17 +140,17 @@ public class LevelManager : MonoBehaviour
 
 		OnStartSelectDog ();
 
-		getLevelNo = getLevelNoFromList ();
-		print ("Level No:" + getLevelNo);
+		_iLevelIndex = getLevelNoFromList ();
+		print ("Level No:" + _iLevelIndex);
 
 		// Indexes past the end fall back to the last layout; a level in no list gets index 0.
-		if (getLevelNo >= _LevelObjects.Length) {
-			getLevelNo = _LevelObjects.Length - 1;
+		if (_iLevelIndex >= _LevelObjects.Length) {
+			_iLevelIndex = _LevelObjects.Length - 1;
 		}
-		_LevelObjects [getLevelNo].SetActive (true);
+		_LevelObjects [_iLevelIndex].SetActive (true);
 
 		// The chosen layout must carry a LevelData component or this line throws.
-		StaticVariables._bIsTimerBasedGamePlay = _LevelObjects [getLevelNo].GetComponent<LevelData> ()._isTimerBased;
+		StaticVariables._bIsTimerBasedGamePlay = _LevelObjects [_iLevelIndex].GetComponent<LevelData> ()._isTimerBased;
 
 
 	}
@@ -165,17 +165,17 @@ public class LevelManager : MonoBehaviour
 		if (BallManager.staticscript_ballManager) {
 			// Only the first goal is read for the ball count, so ball levels must put that goal
 			// first and _targetsList must not be empty.
-			if (_LevelObjects [getLevelNo].GetComponent<LevelData> ()._targetsList [0]._iTotalBalls > 0) {
-				BallManager.staticscript_ballManager.mi_numberOfBalls = _LevelObjects [getLevelNo].GetComponent<LevelData> ()._targetsList [0]._iTotalBalls;
+			if (_LevelObjects [_iLevelIndex].GetComponent<LevelData> ()._targetsList [0]._iTotalBalls > 0) {
+				BallManager.staticscript_ballManager.mi_numberOfBalls = _LevelObjects [_iLevelIndex].GetComponent<LevelData> ()._targetsList [0]._iTotalBalls;
 				UIHandler.Instance.UpdateBallsCount (BallManager.staticscript_ballManager.mi_numberOfBalls);
 				StaticVariables._bIsShowBallCount = true;
 				print ("Show Ball Count--");
 
-				if (_LevelObjects [getLevelNo].GetComponent<LevelData> ()._targetsList [0].mState == e_LEVELSTATE.Ball_Throw_DontMissBall) {
+				if (_LevelObjects [_iLevelIndex].GetComponent<LevelData> ()._targetsList [0].mState == e_LEVELSTATE.Ball_Throw_DontMissBall) {
 					StaticVariables._bIsHitAllBallGamePlay = true;
 					// DontMissBall is turned into HitBalls, with the flag remembering the stricter
 					// rule.
-					_LevelObjects [getLevelNo].GetComponent<LevelData> ()._targetsList [0].mState = e_LEVELSTATE.Ball_Throw_HitBalls;
+					_LevelObjects [_iLevelIndex].GetComponent<LevelData> ()._targetsList [0].mState = e_LEVELSTATE.Ball_Throw_HitBalls;
 				}
 			}
 		}
@@ -217,10 +217,10 @@ public class LevelManager : MonoBehaviour
 	public void ShowScratchPoleParticle (Vector3 pos)
 	{
 		pos = pos + new Vector3 (0, 0.25f, 0);
-		GameObject _goCoin = Instantiate (_ScratchPoleParticle, pos, Quaternion.identity) as GameObject;
-		_goCoin.transform.eulerAngles = new Vector3 (-90, 0, 0);
+		GameObject _goParticle = Instantiate (_ScratchPoleParticle, pos, Quaternion.identity) as GameObject;
+		_goParticle.transform.eulerAngles = new Vector3 (-90, 0, 0);
 		// Scratch pole particles are destroyed after 2 s; coin particles are not destroyed here.
-		Destroy (_goCoin, 2.0f);
+		Destroy (_goParticle, 2.0f);
 	}
 
 
