@@ -34,7 +34,7 @@ public class BoneCollectionHandler : MonoBehaviour
 		{
 			// Falls back to the first child, so a bone without children and no assigned bonefake
 			// throws here.
-			bonefake = this.gameObject.transform.GetChild(0).transform.gameObject;
+			bonefake = transform.GetChild(0).gameObject;
 		}
 	}
 	
@@ -53,14 +53,14 @@ public class BoneCollectionHandler : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.GetComponent<Collider>().tag == "Player" && mbhit == true)
+		if(col.tag == "Player" && mbhit == true)
 		{
 			mbhit = false;
 			//score
 			UIHandler.Instance.OnScoreIncrement(50, string.Empty);
 			LevelData.Instance.OnScoreIncrement(50);
 			
-			GameObject obj = (GameObject)Instantiate(_goSparkle);
+			GameObject obj = Instantiate(_goSparkle);
 			obj.transform.position = gameObject.transform.position;
 			
 			//For Bone Collecion Level to bring it back after 15 seconds
@@ -74,7 +74,7 @@ public class BoneCollectionHandler : MonoBehaviour
 				//disable it and wait for 15 seconds to show up again
 				mbox_bone.enabled			= false;
 				mrend_bone.enabled			= false;	
-				bonefake.gameObject.GetComponent<MeshRenderer>().enabled = false;
+				bonefake.GetComponent<MeshRenderer>().enabled = false;
 				// Collider, renderer and child renderer stay off for 15 seconds; mbhit remains
 				// false until DelayInShowBone resets it.
 				StartCoroutine(DelayInShowBone(15));
@@ -91,7 +91,7 @@ public class BoneCollectionHandler : MonoBehaviour
 		yield return new WaitForSeconds(_delay);
 		mbox_bone.enabled			= true;
 		mrend_bone.enabled			= true;	
-		bonefake.gameObject.GetComponent<MeshRenderer>().enabled = true;
+		bonefake.GetComponent<MeshRenderer>().enabled = true;
 		mbhit = true;
 	}
 }

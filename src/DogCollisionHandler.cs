@@ -49,7 +49,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			// The push always follows the character's facing, not the contact normal. Applying it
 			// at the contact point lets off-centre hits spin the prop. With the default force
 			// mode, a force of 10 acts for a single physics step.
@@ -70,7 +69,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Computer") {
@@ -86,7 +84,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Chair") {
@@ -102,7 +99,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			// Chairs are pushed with 25 instead of the 10 used for every other prop.
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*25f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
@@ -119,7 +115,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Speakers") {
@@ -135,7 +130,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Pot") {
@@ -151,7 +145,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Vessels") {
@@ -167,7 +160,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Cups") {
@@ -183,7 +175,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Plates") {
@@ -199,7 +190,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Bottles") {
@@ -215,7 +205,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Barrel") {
@@ -231,7 +220,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "MailBox") {
@@ -247,7 +235,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Wheel") {
@@ -263,7 +250,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "HayStack") {
@@ -279,7 +265,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Crate") {
@@ -295,7 +280,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Box") {
@@ -311,7 +295,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Dustbin") {
@@ -327,7 +310,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Flower") {
@@ -343,7 +325,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Cone") {
@@ -359,7 +340,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "FruitBowl") {
@@ -375,7 +355,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "Teapot") {
@@ -391,7 +370,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if (_col.transform.tag == "SoccerBall") {
@@ -407,7 +385,6 @@ public class DogCollisionHandler : MonoBehaviour {
 				_objID.mg_Particle.SetActive(true);
 			}
 			
-			Vector3 _Vel=gameObject.GetComponent<Rigidbody>().velocity+(transform.forward*0.25f);
 			_col.gameObject.GetComponent<Rigidbody>().AddForceAtPosition( transform.forward*10f,_col.contacts[0].point);
 			CheckForScoring(_col.gameObject);
 		}else if(_col.transform.tag=="AICARS"){

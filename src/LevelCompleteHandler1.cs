@@ -37,7 +37,7 @@ public class LevelCompleteHandler1 : MonoBehaviour {
 	[HideInInspector]	public int _iTotalStarsInGame ;
 
 	[HeaderAttribute("starEffect")]
-	public UnityEngine.UI.Image[]	 Stars ;
+	public Image[]	 Stars ;
 	public GameObject _StarParticle ;
 	public Vector3[] _StarPos ;
 	public GameObject Btn_Next;
@@ -58,7 +58,7 @@ public class LevelCompleteHandler1 : MonoBehaviour {
 
 		for(int i=0 ; i<Stars.Length ; i++)
 		{
-			Stars[i].gameObject.transform.localScale = Vector3.zero ;
+			Stars[i].transform.localScale = Vector3.zero ;
 		}
 
 		if(BG_PanelFade)
@@ -173,7 +173,7 @@ public class LevelCompleteHandler1 : MonoBehaviour {
 		{
 			for (int i=0 ; i< GameConfigs2015.RateLevels_ex.Count ; i++)
 			{
-				print((""+GameConfigs2015.RateLevels_ex[i] +"      rate   "+ StaticVariables._iCurrentLevel));
+				print(""+GameConfigs2015.RateLevels_ex[i] +"      rate   "+ StaticVariables._iCurrentLevel);
 				if(GameConfigs2015.RateLevels_ex[i] == StaticVariables._iCurrentLevel)
 				{
 					NativePopUp.myScript.Show_Rate1();
@@ -187,7 +187,7 @@ public class LevelCompleteHandler1 : MonoBehaviour {
 		{
 			for (int i=0 ; i< GameConfigs2015.ShareLevels_ex.Count ; i++)
 			{
-				print((""+GameConfigs2015.ShareLevels_ex[i] +"      share   "+ StaticVariables._iCurrentLevel));
+				print(""+GameConfigs2015.ShareLevels_ex[i] +"      share   "+ StaticVariables._iCurrentLevel);
 				if(GameConfigs2015.ShareLevels_ex[i] == StaticVariables._iCurrentLevel)
 				{
 					NativePopUp.myScript.Show_Share();
@@ -253,7 +253,7 @@ public class LevelCompleteHandler1 : MonoBehaviour {
 
 		for(int i=0 ; i<Stars.Length ; i++)
 		{
-			Stars[i].gameObject.transform.localScale = Vector3.zero ;
+			Stars[i].transform.localScale = Vector3.zero ;
 		}
 		
 		yield return new WaitForSeconds(0.25f) ;

@@ -211,13 +211,13 @@ public class LevelManager : MonoBehaviour
 
 	public void ShowCoinParticle (Vector3 pos)
 	{
-		GameObject _goCoin = Instantiate (_CoinParticle, pos, Quaternion.identity) as GameObject;
+		Instantiate (_CoinParticle, pos, Quaternion.identity);
 	}
 
 	public void ShowScratchPoleParticle (Vector3 pos)
 	{
 		pos = pos + new Vector3 (0, 0.25f, 0);
-		GameObject _goParticle = Instantiate (_ScratchPoleParticle, pos, Quaternion.identity) as GameObject;
+		GameObject _goParticle = Instantiate (_ScratchPoleParticle, pos, Quaternion.identity);
 		_goParticle.transform.eulerAngles = new Vector3 (-90, 0, 0);
 		// Scratch pole particles are destroyed after 2 s; coin particles are not destroyed here.
 		Destroy (_goParticle, 2.0f);
@@ -228,7 +228,7 @@ public class LevelManager : MonoBehaviour
 	void OnStartSelectDog ()
 	{
 		// _iCurrentDog is 1-based: dog 1 spawns _Dogs[0].
-		GameObject player = Instantiate (_Dogs [StaticVariables._iCurrentDog - 1]) as GameObject;
+		Instantiate (_Dogs [StaticVariables._iCurrentDog - 1]);
 		// The camera target is set 0.1 s later, after the spawned pet exists and is tagged Player.
 		Invoke ("setAutoCamTarget", 0.1f);
 

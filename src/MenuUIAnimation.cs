@@ -67,7 +67,7 @@ public class MenuUIAnimation : MonoBehaviour {
 	public IEnumerator OnEntryAnimation(float _delay,e_MENUSTATE nextState)
 	{
 		// The play button is scaled to zero first so it can grow in after the panels.
-		mg_playbtn.GetComponent<RectTransform> ().transform.localScale = Vector3.zero;
+		mg_playbtn.transform.localScale = Vector3.zero;
 		yield return new WaitForSeconds (_delay);
 		// Panels enter in order, 0.15 seconds apart; mv_uiMovePosition must be at least as long as
 		// mscript_SlideArray.

@@ -9,8 +9,8 @@ public class PlatformActivate : MonoBehaviour
 	{
 		// Assumes the trigger sits two levels below the PlatFormManger; a different hierarchy
 		// makes the next line return null and the trigger throws on contact.
-		Debug.Log("root name: "+transform.parent.gameObject.transform.parent.gameObject.name);
-		mscript_platformManager = transform.parent.gameObject.transform.parent.GetComponent<PlatFormManger>();
+		Debug.Log("root name: "+transform.parent.parent.gameObject.name);
+		mscript_platformManager = transform.parent.parent.GetComponent<PlatFormManger>();
 	}
 
 	void OnTriggerEnter(Collider _enterTrig)

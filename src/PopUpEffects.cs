@@ -78,12 +78,12 @@ public class PopUpEffects : MonoBehaviour {
 	
 	public void OnLevelFailScoreIncrease(float val) 
 	{
-		_LfScoreBonusTxt.GetComponent<Text>().text = "Score : " + (int)val ;
+		_LfScoreBonusTxt.text = "Score : " + (int)val ;
 	}
 	
 	public void OnLevelFailBonesIncrease(float val) 
 	{
-		_LfBonesTxt.GetComponent<Text>().text = "Bones : " + (int)val ;
+		_LfBonesTxt.text = "Bones : " + (int)val ;
 	}
 	
 	public IEnumerator OnExitAnimation()

@@ -22,7 +22,7 @@ public class StoneCollisionCheck : MonoBehaviour
 	{
 		if(_colEnter.gameObject.name == "CamCollider")
 		{
-			iTween.ShakePosition(_colEnter.gameObject.transform.parent.gameObject,iTween.Hash( "x",0.2,"y", 0.2,"Time",1));
+			iTween.ShakePosition(_colEnter.transform.parent.gameObject,iTween.Hash( "x",0.2,"y", 0.2,"Time",1));
 			StoneManager.staticscript_stoneManager.DeactivateStone();
 			mi_camDamage++;
 			// The third camera hit on this stone shows the level-failed screen.

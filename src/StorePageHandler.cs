@@ -106,11 +106,11 @@ public class StorePageHandler : MonoBehaviour
         }
         else if (StaticVariables.mCurrentScene == e_SCENE_STATE.LevelSelection)
         {
-            LevelSelectionManager.Instance.OnButtonClick("Back");
+            LevelSelectionManager.Instance.OnButtonClick(StaticVariables._backButtonString);
         }
         else if (StaticVariables.mCurrentScene == e_SCENE_STATE.Gameplay)
         {
-            UIHandler.Instance.OnButtonClick("Back");
+            UIHandler.Instance.OnButtonClick(StaticVariables._backButtonString);
         }
     }
 

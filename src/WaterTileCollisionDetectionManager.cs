@@ -25,7 +25,7 @@ public class WaterTileCollisionDetectionManager : MonoBehaviour
 		{
 			// Parenting to the platform makes the body ride along with it; leaving the platform
 			// trigger clears the parent.
-			this.transform.parent=_enterTrig.gameObject.transform;
+			this.transform.parent=_enterTrig.transform;
 		}
 		else if(_enterTrig.gameObject.name=="W_Plane"){}
 		else if(_enterTrig.gameObject.name=="EndPoint")
