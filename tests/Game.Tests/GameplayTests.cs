@@ -5,7 +5,7 @@ using UnityStandardAssets.Cameras;
 using Xunit;
 
 /// <summary>
-/// Gameplay (issue 5): level set-up, goals, level complete and failed, pause, free roam, tutorial.
+/// Gameplay: level set-up, goals, level complete and failed, pause, free roam, tutorial.
 /// Free-roam yard (each level layout has its own, so props are found among the active objects): chair (0, 4), books (4, 0), coin (-3, 0), bone (0, -3), car on x 10, z 10..14.
 /// </summary>
 public class GameplayTests : GameTest
